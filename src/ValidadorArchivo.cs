@@ -105,12 +105,13 @@ namespace ValidarEstructuraArchivosZALVINIA
         public static void LimpiarMensajeErrores() => _messageErrores = new List<string>();
 
         /// <summary>
-        /// The file is read whole with ReadAllLines, and the resulting messages are in line order.
-        /// An empty list means no errors were found.
+        /// The file name is checked first. The file is then read whole with ReadAllLines, and the
+        /// resulting messages are in line order. An empty list means no errors were found.
         /// </summary>
         public static List<string> Validar(OpenFileDialog archivo, TipoArchivo tipoArchivo)
         {
             LimpiarMensajeErrores();
+            ValidarNombreArchivo(System.IO.Path.GetFileName(archivo.FileName), tipoArchivo);
 
             var lineas = System.IO.File.ReadAllLines(archivo.FileName);
             ValidarEstructuraArchivo(lineas, tipoArchivo);
@@ -159,7 +160,7 @@ namespace ValidarEstructuraArchivosZALVINIA
 
             // The RNC length is checked only after both parts have parsed as numbers. The period
             // is checked again below whether or not it parsed.
-            if (!int.TryParse(rnc, out _) || !int.TryParse(periodo, out _))
+            if (!long.TryParse(rnc, out _) || !int.TryParse(periodo, out _))
             {
                 _messageErrores.Add(mensajeUnicoErrorNombre + ". El RNC o el periodo es inválido.");
             }
@@ -228,10 +229,9 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 // other returns in this header block.
                                 return;
                             }
-                            // int.TryParse with its default style accepts leading and trailing
-                            // blanks. A 9-digit RNC padded to 11 characters therefore parses. An
-                            // 11-digit value above Int32.MaxValue does not.
-                            if (!int.TryParse(rncEncabezado, out _))
+                            // long.TryParse with its default style accepts leading and trailing
+                            // blanks. A 9-digit RNC padded to 11 characters therefore parses.
+                            if (!long.TryParse(rncEncabezado, out _))
                             {
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC")}.");
                                 return;
@@ -421,11 +421,11 @@ namespace ValidarEstructuraArchivosZALVINIA
                             {
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "Otras remuneraciones")}.");
                             }
-                            // When the withholding agent field is not blank it must parse as an
-                            // int. Blank padding is allowed around the digits.
+                            // When the withholding agent field is not blank it must parse as a
+                            // long. Blank padding is allowed around the digits.
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!int.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
@@ -571,7 +571,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 _messageErrores.Add($"{tipoLinea}. {validacionAbreviacin}.");
                                 return;
                             }
-                            if (!int.TryParse(rncEncabezado, out _))
+                            if (!long.TryParse(rncEncabezado, out _))
                             {
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC")}.");
                                 return;
@@ -788,7 +788,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                             }
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!int.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
@@ -924,7 +924,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                             {
                                 _messageErrores.Add($"{tipoLinea}. {validacionAbreviacin}.");
                             }
-                            if (!int.TryParse(rncEncabezado, out _))
+                            if (!long.TryParse(rncEncabezado, out _))
                             {
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC")}.");
                                 // In RT the loop stops with break instead of return. The effect is
@@ -1102,7 +1102,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                             }
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!int.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
@@ -1469,9 +1469,7 @@ namespace ValidarEstructuraArchivosZALVINIA
             }
             else
             {
-                // For other document types the birth date is required. Here the DateTime
-                // constructor is not inside a local try, so a day beyond the month's end throws to
-                // the caller. The caller's catch reports the line as "Posiciones inválidas".
+                // For other document types the birth date is required.
                 if (string.IsNullOrWhiteSpace(fechaNacimiento))
                 {
                     return "El valor \"Fecha de nacimiento\" es requerido";
@@ -1498,7 +1496,15 @@ namespace ValidarEstructuraArchivosZALVINIA
                 {
                     return _mensajeValor.Replace("#nombreValor", "Mes fecha de nacimiento");
                 }
-                var fechaNacimientoDate = new DateTime(Convert.ToInt32(anhoFechaNac), Convert.ToInt32(mesFechaNac), Convert.ToInt32(diasFechaNac));
+                DateTime fechaNacimientoDate;
+                try
+                {
+                    fechaNacimientoDate = new DateTime(Convert.ToInt32(anhoFechaNac), Convert.ToInt32(mesFechaNac), Convert.ToInt32(diasFechaNac));
+                }
+                catch (Exception ex)
+                {
+                    return _mensajeValor.Replace("#nombreValor", "Fecha de nacimiento");
+                }
 
                 if (fechaNacimientoDate > DateTime.Now)
                 {
