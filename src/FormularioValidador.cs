@@ -221,6 +221,7 @@ namespace ValidarEstructuraArchivosZALVINIA
         {
             // Mando ayuda
             Help.ShowHelp(this, "Help\\ValidadorEstructurasArchivos.chm", HelpNavigator.TableOfContents, "");
+            e.Cancel = true;
         }
 
         /// <summary>

@@ -422,10 +422,10 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "Otras remuneraciones")}.");
                             }
                             // When the withholding agent field is not blank it must parse as a
-                            // long. Blank padding is allowed around the digits.
+                            // long of 9 to 11 digits. Blank padding is allowed around them.
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _) || !ValidarRNC(rncCedulaAgenteRetencion))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
@@ -788,7 +788,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                             }
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _) || !ValidarRNC(rncCedulaAgenteRetencion))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
@@ -1102,7 +1102,7 @@ namespace ValidarEstructuraArchivosZALVINIA
                             }
                             if (!string.IsNullOrWhiteSpace(rncCedulaAgenteRetencion))
                             {
-                                if (!long.TryParse(rncCedulaAgenteRetencion, out _))
+                                if (!long.TryParse(rncCedulaAgenteRetencion, out _) || !ValidarRNC(rncCedulaAgenteRetencion))
                                 {
                                     _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "RNC o cédula del agente de retención")}.");
                                 }
