@@ -151,9 +151,9 @@ namespace ValidarEstructuraArchivosZALVINIA
             var rnc = valoresSeparados[1];
             var periodo = valoresSeparados[2].Split('.')[0];
 
-            var validacionAbreviacin = ValidarAbreviacion(abreviaturaUsada, tipoArchivo);
+            var validacionAbreviacion = ValidarAbreviacion(abreviaturaUsada, tipoArchivo);
 
-            if (validacionAbreviacin != "OK")
+            if (validacionAbreviacion != "OK")
             {
                 _messageErrores.Add(mensajeUnicoErrorNombre + ". La abreviación utilizada al inicio es inválida.");
             }
@@ -218,11 +218,11 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "Tipo de registro")}.");
                             }
 
-                            var validacionAbreviacin = ValidarAbreviacion(abreviatura, tipoArchivo);
+                            var validacionAbreviacion = ValidarAbreviacion(abreviatura, tipoArchivo);
 
-                            if (validacionAbreviacin != "OK")
+                            if (validacionAbreviacion != "OK")
                             {
-                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacin}.");
+                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacion}.");
                                 // This return ends the whole validation, not just this line. After
                                 // a wrong abbreviation, a non-numeric RNC, or a bad period, no
                                 // detail or summary lines are checked. The same holds for the
@@ -564,11 +564,11 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "Tipo de registro")}.");
                             }
 
-                            var validacionAbreviacin = ValidarAbreviacion(abreviatura, tipoArchivo);
+                            var validacionAbreviacion = ValidarAbreviacion(abreviatura, tipoArchivo);
 
-                            if (validacionAbreviacin != "OK")
+                            if (validacionAbreviacion != "OK")
                             {
-                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacin}.");
+                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacion}.");
                                 return;
                             }
                             if (!long.TryParse(rncEncabezado, out _))
@@ -918,11 +918,11 @@ namespace ValidarEstructuraArchivosZALVINIA
                                 _messageErrores.Add($"{tipoLinea}. {_mensajeValor.Replace("#nombreValor", "Tipo de registro")}.");
                             }
 
-                            var validacionAbreviacin = ValidarAbreviacion(abreviatura, tipoArchivo);
+                            var validacionAbreviacion = ValidarAbreviacion(abreviatura, tipoArchivo);
 
-                            if (validacionAbreviacin != "OK")
+                            if (validacionAbreviacion != "OK")
                             {
-                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacin}.");
+                                _messageErrores.Add($"{tipoLinea}. {validacionAbreviacion}.");
                             }
                             if (!long.TryParse(rncEncabezado, out _))
                             {
