@@ -1194,8 +1194,7 @@ namespace ValidarEstructuraArchivosZALVINIA
             // ArchivoData is a struct, so FirstOrDefault gives back a default value, not null,
             // when nothing matches. That is why the check below tests Abreviacion for null. A
             // match needs both the abbreviation and the selected file type to agree.
-            var valid = _abreviacionesValidas.Where(x => x.Abreviacion == abreviacion).FirstOrDefault();
-            valid = _abreviacionesValidas.Where(x => x.Abreviacion == abreviacion && x.TipoArchivo == tipoArchivo).FirstOrDefault();
+            var valid = _abreviacionesValidas.Where(x => x.Abreviacion == abreviacion && x.TipoArchivo == tipoArchivo).FirstOrDefault();
 
             // An abbreviation that belongs to a different file type also ends up here, because the
             // lookup above requires both the abbreviation and the type to match.
