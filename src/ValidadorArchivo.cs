@@ -1411,14 +1411,14 @@ namespace ValidarEstructuraArchivosZALVINIA
                     return _mensajeValor.Replace("#nombreValor", nombreCampo);
                 }
 
-                var diasFechaNac = fecha.Substring(0, 2);
-                var mesFechaNac = fecha.Substring(2, 2);
+                var diasFecha = fecha.Substring(0, 2);
+                var mesFecha = fecha.Substring(2, 2);
 
-                if (Convert.ToInt32(diasFechaNac) < 1 || Convert.ToInt32(diasFechaNac) > 31)
+                if (Convert.ToInt32(diasFecha) < 1 || Convert.ToInt32(diasFecha) > 31)
                 {
                     return _mensajeValor.Replace("#nombreValor", nombreCampo);
                 }
-                if (Convert.ToInt32(mesFechaNac) < 1 || Convert.ToInt32(mesFechaNac) > 12)
+                if (Convert.ToInt32(mesFecha) < 1 || Convert.ToInt32(mesFecha) > 12)
                 {
                     return _mensajeValor.Replace("#nombreValor", nombreCampo);
                 }
@@ -1560,10 +1560,10 @@ namespace ValidarEstructuraArchivosZALVINIA
         /// <summary>
         /// The accepted novelty types are IN, SA, VC, LV, LM, LD and AD.
         /// </summary>
-        private static bool ValidarTipoNovedad(string tipoIngreso)
+        private static bool ValidarTipoNovedad(string tipoNovedad)
         {
-            return !((tipoIngreso != "IN") && (tipoIngreso != "SA") && (tipoIngreso != "VC") && (tipoIngreso != "LV") && (tipoIngreso != "LM")
-                && (tipoIngreso != "LD") && (tipoIngreso != "AD"));
+            return !((tipoNovedad != "IN") && (tipoNovedad != "SA") && (tipoNovedad != "VC") && (tipoNovedad != "LV") && (tipoNovedad != "LM")
+                && (tipoNovedad != "LD") && (tipoNovedad != "AD"));
         }
 
         /// <summary>
